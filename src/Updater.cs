@@ -67,7 +67,7 @@ public class Updater : MonoBehaviour {
 				itemPrice = this.fuelPrice.GetComponent<ItemPrice>();
 				Debug.Log("Zmieniam FUEL");
 				break;
-			case "tractorBeam" : 
+			case "tracktorBeam" : 
 				materialUpdate = this.tracktorBeam.GetComponent<MaterialUpdate>();
 				startUpdate = this.TracktorBeamStars.GetComponent<UpdateStars>();
 				itemPrice = this.tracktorBeamPrice.GetComponent<ItemPrice>();
