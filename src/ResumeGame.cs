@@ -13,4 +13,11 @@ public class ResumeGame : MonoBehaviour {
 			}
 		}
 	}
+
+	// The engine says the app went to the background.
+	void OnApplicationPause(bool pause)
+	{
+		if(pause)
+			GameManager.Instance.PauseApp();
+	}
 }
