@@ -45,7 +45,7 @@ public static class Program {
 	{
 		Scenes.Open("Shop");
 		Host.Seconds(1);
-		Console.WriteLine("== Shop, day " + Scenes.Text("Day") + ", cash " + Scenes.Text("Cash") + ", music: " + Host.Find("Music").GetComponent<AudioSource>().clip.name);
+		Console.WriteLine("== Shop, day " + Scenes.Text("Day") + ", cash " + Scenes.Text("Cash") + ", music: " + Host.Find("Music").GetComponent<AudioSource>().clip.name + (Sound("Music") ? " playing" : " off"));
 		foreach(string item in items)
 		{
 			string cash = Scenes.Text("Cash");
@@ -54,8 +54,8 @@ public static class Program {
 			Console.WriteLine("tap " + item + ": " + (cash == Scenes.Text("Cash") ? "refused" : "bought") + ", cash " + Scenes.Text("Cash"));
 		}
 		foreach(string item in items)
-			Console.WriteLine("  " + item.PadRight(13) + new string('*', Host.Find(item + "Stars").transform.GetComponentsInChildren<MeshRenderer>().Count(r => r.material.name == "StarFull")).PadRight(5)
-				+ " next " + Scenes.Text(item + "Price") + (Host.Find(item).renderer != null ? ", looks " + Host.Find(item).renderer.material.name : ""));
+			Console.WriteLine("  " + item.PadRight(13) + new string('*', Host.Find(item + "Stars").transform.GetComponentsInChildren<MeshRenderer>().Count(r => r.material.name == "StarFull")).PadRight(4, '-')
+				+ "  next " + Scenes.Text(item + "Price") + (Host.Find(item).renderer != null ? ", looks " + Host.Find(item).renderer.material.name : ""));
 	}
 
 	private static void Fly(bool pause)

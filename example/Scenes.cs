@@ -155,9 +155,9 @@ public static class Scenes {
 		controller.particle = Child("flame", new Vector3(0, -3, 0)).AddComponent<ParticleSystem>();
 		controller.particleSide1 = Child("smoke_L", new Vector3(-1, -3, 0)).AddComponent<ParticleSystem>();
 		controller.particleSide2 = Child("smoke_R", new Vector3(1, -3, 0)).AddComponent<ParticleSystem>();
-		controller.afterburner_L = Child("afterburner_L", new Vector3(-1.5f, 0, 0));
+		controller.afterburner_L = Child("afterburner_L", new Vector3(1.5f, 0, 0));
 		controller.particleAfterburner_L = controller.afterburner_L.AddComponent<ParticleSystem>();
-		controller.afterburner_R = Child("afterburner_R", new Vector3(1.5f, 0, 0));
+		controller.afterburner_R = Child("afterburner_R", new Vector3(-1.5f, 0, 0));
 		controller.particleAfterburner_R = controller.afterburner_R.AddComponent<ParticleSystem>();
 		controller.noseDive = Child("noseDive", new Vector3(0, 4, 0));
 		controller.noseDive.AddComponent<Rigidbody>();
