@@ -9,8 +9,7 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
-		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64
+		None = 0, FreezePositionX = 2, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32
 	}
 
 	public class Rigidbody : Component
@@ -37,7 +36,6 @@ namespace UnityEngine
 		{
 			velocity = (velocity + (push + new Vector3(0, -9.81f, 0)) * dt) * Math.Max(0, 1 - drag * dt);
 			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) velocity.x = 0;
-			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) velocity.y = 0;
 			if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) velocity.z = 0;
 			angularVelocity = angularVelocity + twist * (dt / mass);
 			transform.position = transform.position + velocity * dt;

@@ -39,7 +39,7 @@ namespace UnityEngine
 		public bool Contains(Vector3 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 	public enum KeyCode { Space }
 	public enum SystemLanguage { Chinese, English, French, German, Italian, Polish, Portuguese, Spanish }
 

@@ -47,6 +47,7 @@ public class FlightTests {
 	public void StartButtonLaunchesTheRocket()
 	{
 		Launch();
+		Assert.NotEqual(0, Host.Find("Main Camera").transform.position.x);
 		Assert.True(rocket.GetComponent<AudioSource>().isPlaying && Playing("flame") && Playing("smoke_L") && Playing("smoke_R"));
 		Assert.True(Host.Find("StartButton").activeSelf);
 		Host.Seconds(5);
