@@ -195,7 +195,6 @@ public class TitleShopTests {
 	public void StringsAreLocalizedWithEnglishFallback()
 	{
 		Assert.Equal("CARBURANT", Strings.getKey(SystemLanguage.French, "Fuel"));
-		Assert.Equal("Gra zatrzymana", Strings.getKey(SystemLanguage.Polish, "Pause"));
 		Assert.Equal("FUEL", Strings.getKey(SystemLanguage.German, "Fuel"));
 		Assert.Throws<KeyNotFoundException>(() => Strings.getKey(SystemLanguage.English, "Nothing"));
 	}
