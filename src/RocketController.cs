@@ -59,6 +59,9 @@ public class RocketController : MonoBehaviour {
 
 	private AfterburnerItem afterburner;
 
+	// The fuel bar's one-pixel background, made once and recoloured each frame.
+	private Texture2D texture;
+
 	// Use this for initialization
 	void Start () {
 	
@@ -331,7 +334,8 @@ public class RocketController : MonoBehaviour {
 	}
 
 	private void DrawQuad(Rect position, Color color) {
-	    Texture2D texture = new Texture2D(1, 1);
+	    if(texture == null)
+	        texture = new Texture2D(1, 1);
 	    texture.SetPixel(0, 0, color);
 	    texture.Apply();
 	    // Replaces the default skin's box background, which affects every GUI.Box drawn

@@ -109,9 +109,11 @@ public class FlightTests {
 		Assert.Equal(1202, FuelBar().position.width);
 		Assert.Equal("CARBURANT", GUI.drawn[1].text);
 		Assert.Equal(0, FuelBar().color.r);
+		Texture2D back = GUI.skin.box.normal.background;
 		Host.Seconds(21);
 		Assert.Equal(384, FuelBar().position.width);
 		Assert.Equal(1, FuelBar().color.r);
+		Assert.Same(back, GUI.skin.box.normal.background);
 	}
 
 	[Fact]
