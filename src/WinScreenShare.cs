@@ -31,9 +31,9 @@ public class WinScreenShare : MonoBehaviour {
     /// </summary>
     private IEnumerator PostPhoto()
     {
+        yield return new WaitForEndOfFrame();
         Texture2D tex = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
         tex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
-        yield return null;
         tex.Apply();
 
         byte[] bytes = tex.EncodeToPNG();

@@ -23,6 +23,8 @@ namespace UnityEngine
 		public static string loaded;
 
 		internal static string pending;
+		/// <summary>True at the end of the frame, once it is drawn.</summary>
+		internal static bool drawn;
 		internal static List<GameObject> scene = new List<GameObject>();
 
 		public static void Load(string level)
@@ -35,7 +37,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>OnEnable and Start, FixedUpdate and physics while time runs, Update, due
-		/// invokes and coroutines, OnGUI; then the level the game asked for.</summary>
+		/// invokes and coroutines, OnGUI, coroutines that wait for the end of the frame; then the
+		/// level the game asked for.</summary>
 		public static void Run(int frames)
 		{
 			for (int i = 0; i < frames; i++)
@@ -57,9 +60,12 @@ namespace UnityEngine
 					if (contacts != null) contacts();
 				}
 				Each("Update");
-				foreach (MonoBehaviour b in Objects<MonoBehaviour>()) b.Tick();
+				foreach (MonoBehaviour b in Objects<MonoBehaviour>()) b.Tick(false);
 				GUI.drawn.Clear();
 				Each("OnGUI");
+				drawn = true;
+				foreach (MonoBehaviour b in Objects<MonoBehaviour>()) b.Tick(true);
+				drawn = false;
 				foreach (MonoBehaviour b in scene.Where(o => !o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>())
 					b.enabled = false;
 				if (pending != null) Load(pending);

@@ -71,9 +71,11 @@ namespace UnityEngine
 		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
 		public void Apply() { }
 
-		/// <summary>Nothing is rendered: the screen read is black.</summary>
+		/// <summary>Nothing is rendered: the screen read is black. As in the engine, the screen
+		/// can be read only once the frame is drawn.</summary>
 		public void ReadPixels(Rect source, int destX, int destY)
 		{
+			if (!Host.drawn) throw new InvalidOperationException("ReadPixels outside the drawn frame");
 			for (int y = 0; y < source.height; y++)
 				for (int x = 0; x < source.width; x++)
 					SetPixel(destX + x, destY + y, new Color(0, 0, 0));

@@ -164,10 +164,11 @@ namespace UnityEngine
 			return m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
 		}
 
-		/// <summary>The due InvokeRepeating calls and one step of each coroutine.</summary>
-		internal void Tick()
+		/// <summary>The due InvokeRepeating calls and one step of each coroutine; at the end of
+		/// the frame, one step of those that wait for it.</summary>
+		internal void Tick(bool endOfFrame)
 		{
-			if (invokes != null)
+			if (invokes != null && !endOfFrame)
 				foreach (object[] due in invokes.ToArray())
 					while ((float)due[1] <= Time.timeSinceLevelLoad && gameObject.activeInHierarchy)
 					{
@@ -176,7 +177,10 @@ namespace UnityEngine
 					}
 			if (routines != null)
 				foreach (IEnumerator routine in routines.ToArray())
-					if (!routine.MoveNext()) routines.Remove(routine);
+					if (routine.Current is WaitForEndOfFrame == endOfFrame && !routine.MoveNext()) routines.Remove(routine);
 		}
 	}
+
+	/// <summary>A coroutine that yields it goes on once the frame is drawn.</summary>
+	public class WaitForEndOfFrame { }
 }
