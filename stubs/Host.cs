@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		internal static string pending;
 		/// <summary>True at the end of the frame, once it is drawn.</summary>
-		internal static bool drawn;
+		internal static bool frameDrawn;
 		internal static List<GameObject> scene = new List<GameObject>();
 
 		public static void Load(string level)
@@ -63,9 +63,9 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in Objects<MonoBehaviour>()) b.Tick(false);
 				GUI.drawn.Clear();
 				Each("OnGUI");
-				drawn = true;
+				frameDrawn = true;
 				foreach (MonoBehaviour b in Objects<MonoBehaviour>()) b.Tick(true);
-				drawn = false;
+				frameDrawn = false;
 				foreach (MonoBehaviour b in scene.Where(o => !o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>())
 					b.enabled = false;
 				if (pending != null) Load(pending);

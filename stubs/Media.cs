@@ -75,7 +75,7 @@ namespace UnityEngine
 		/// can be read only once the frame is drawn.</summary>
 		public void ReadPixels(Rect source, int destX, int destY)
 		{
-			if (!Host.drawn) throw new InvalidOperationException("ReadPixels outside the drawn frame");
+			if (!Host.frameDrawn) throw new InvalidOperationException("ReadPixels outside the drawn frame");
 			for (int y = 0; y < source.height; y++)
 				for (int x = 0; x < source.width; x++)
 					SetPixel(destX + x, destY + y, new Color(0, 0, 0));
