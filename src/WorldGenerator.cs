@@ -24,8 +24,8 @@ public class WorldGenerator : MonoBehaviour {
 		{
 			for (int i = 0; i < 5; i++) {
 				float[] values = getValues(Random.Range(0,4));
-				// Random.Range with int bounds excludes the maximum, so tempRand is 0 or 1.
-				float tempRand = Random.Range(0,2);	//BRONZE, SILVER, GOLD
+				// Float bounds: below 1 bronze, between 1 and 2 silver, else gold.
+				float tempRand = Random.Range(0f,3f);	//BRONZE, SILVER, GOLD
 		
 				if(tempRand < 1)
 				{

@@ -124,6 +124,7 @@ public class FlightTests {
 		Assert.Contains(Host.Objects<Pickup>(), p => p.isFuel);
 		Assert.Contains(Host.Objects<Pickup>(), p => !p.isFuel && Mathf.Abs(p.transform.position.y - rocket.transform.position.y) < 100);
 		Assert.NotNull(Host.Find("cloud(Clone)"));
+		Assert.True(Host.Find("silver(Clone)") != null && Host.Find("gold(Clone)") != null);
 		int cash = game.TempCash;
 		GameObject coin = Reach("bronze");
 		Assert.Equal(cash + 10, game.TempCash);
