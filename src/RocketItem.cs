@@ -50,15 +50,15 @@ public class RocketItem : Iitem {
 	{
 		switch(this.currentLevel)
 		{
-		case 1 : return (float)0.2;
+		case 1 : return 0.2f;
 			break;
-		case 2 : return (float)0.3;
+		case 2 : return 0.3f;
 			break;
-		case 3 : return (float)0.4;
+		case 3 : return 0.4f;
 			break;
-		case 4 : return (float)0.5;
+		case 4 : return 0.5f;
 			break;
-		default :  return (float)0.1 ;
+		default :  return 0.1f;
     		break;
 		}
 	}
@@ -70,15 +70,15 @@ public class RocketItem : Iitem {
 	{
 		switch(this.currentLevel)
 		{
-		case 1 : return (float)35;
+		case 1 : return 35;
 			break;
-		case 2 : return (float)45;
+		case 2 : return 45;
 			break;
-		case 3 : return (float)50;
+		case 3 : return 50;
 			break;
-		case 4 : return (float)55;
+		case 4 : return 55;
 			break;
-		default :  return (float)30 ;
+		default :  return 30;
     		break;
 		}
 	}

@@ -293,12 +293,12 @@ public static class Strings {
 	/// </summary>
 	public static string getKey(SystemLanguage lang, string key)
 	{
-		if(lang == SystemLanguage.Polish) return pl[key].ToString();
-		else if(lang == SystemLanguage.French) return fr[key].ToString();
-		else if(lang == SystemLanguage.Italian) return it[key].ToString();
-		else if(lang == SystemLanguage.Chinese) return chin[key].ToString();
-		else if(lang == SystemLanguage.Spanish) return sp[key].ToString();
-		else if(lang == SystemLanguage.Portuguese) return por[key].ToString();
-		else return eng[key].ToString();
+		if(lang == SystemLanguage.Polish) return pl[key];
+		else if(lang == SystemLanguage.French) return fr[key];
+		else if(lang == SystemLanguage.Italian) return it[key];
+		else if(lang == SystemLanguage.Chinese) return chin[key];
+		else if(lang == SystemLanguage.Spanish) return sp[key];
+		else if(lang == SystemLanguage.Portuguese) return por[key];
+		else return eng[key];
 	}
 }
