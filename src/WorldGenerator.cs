@@ -30,15 +30,15 @@ public class WorldGenerator : MonoBehaviour {
 				if(tempRand < 1)
 				{
 					// Coins and fuel spawn at z 10; clouds and stars spawn at z 11.
-					GameObject clone1 = Instantiate(bronze, new Vector3(values[0], values[1], 10), transform.rotation) as GameObject;           
+					Instantiate(bronze, new Vector3(values[0], values[1], 10), transform.rotation);
 				}
 				else if(tempRand > 1 && tempRand < 2)
 				{
-					GameObject clone = Instantiate(silver, new Vector3(values[0], values[1], 10), transform.rotation)as GameObject;
+					Instantiate(silver, new Vector3(values[0], values[1], 10), transform.rotation);
 				}
 				else
 				{
-					GameObject clone2 = Instantiate(gold, new Vector3(values[0], values[1], 10), transform.rotation) as GameObject;
+					Instantiate(gold, new Vector3(values[0], values[1], 10), transform.rotation);
 				}
 			}
 		}
@@ -48,9 +48,9 @@ public class WorldGenerator : MonoBehaviour {
 						
 			// Clouds appear from 100 up to 2800; above that stars replace them.
 			if(target.position.y < 2800){
-				GameObject obj = Instantiate(cloud, new Vector3(values[0], values[1], 11), transform.rotation) as GameObject;
+				Instantiate(cloud, new Vector3(values[0], values[1], 11), transform.rotation);
 			}else{
-				GameObject obj = Instantiate(star, new Vector3(values[0], values[1], 11), transform.rotation) as GameObject;
+				Instantiate(star, new Vector3(values[0], values[1], 11), transform.rotation);
 			}
 		}
 
@@ -103,7 +103,7 @@ public class WorldGenerator : MonoBehaviour {
 		{
 			for (int i = 0; i < 2; i++) {
 				float[] values = getValues(Random.Range(0,4));
-				GameObject fuelOBJ = Instantiate(fuelPrefab, new Vector3(values[0], values[1], 10), transform.rotation) as GameObject;           
+				Instantiate(fuelPrefab, new Vector3(values[0], values[1], 10), transform.rotation);
 			}
 		}
 	}
