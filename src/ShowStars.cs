@@ -28,9 +28,7 @@ public class ShowStars: MonoBehaviour
 		if(this.camera.transform.position.y > 3000){
 				float result = Mathf.Abs(this.startCam.y - this.camera.transform.position.y)*100/BlackDistance/100;
 
-				float newAlpha = this.color.a; 			
-				newAlpha = result;							
-				Color currentColor = new Color(this.color.r, this.color.g, this.color.b, newAlpha);
+				Color currentColor = new Color(this.color.r, this.color.g, this.color.b, result);
 				
 				this.gameObject.renderer.material.color = currentColor;	
 		}

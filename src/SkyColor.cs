@@ -27,9 +27,7 @@ public class SkyColor: MonoBehaviour
 			// The *100 and /100 cancel; the result is distance / BlackDistance.
 			float result = Mathf.Abs(this.startCam.y - this.camera.transform.position.y)*100/BlackDistance/100;
 
-				float newAlpha = this.color.a; 			
-				newAlpha = result;							
-				Color currentColor = new Color(this.color.r, this.color.g, this.color.b, newAlpha);
+				Color currentColor = new Color(this.color.r, this.color.g, this.color.b, result);
 				
 				this.gameObject.renderer.material.color = currentColor;	
 	}
