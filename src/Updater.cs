@@ -32,49 +32,49 @@ public class Updater : MonoBehaviour {
 		
 		// Reset comes before subscribing, so this handler is the one left listening.
 		GameManager.Instance.ResetEventsListeners();
-		GameManager.Instance.eventToFire += Dummy;
+		GameManager.Instance.eventToFire += OnEvent;
 	}
 
 	/// <summary>
 	/// Only BUY events matter here. A name with no matching case leaves the three item refs null,
 	/// and only cash and sound update.
 	/// </summary>
-	private void Dummy(object sender, GameEvent events)
+	private void OnEvent(object sender, GameEvent events)
 	{
 		if(events.CurrentEvent == GameManager.GameEvents.BUY)
 		{
 			MaterialUpdate materialUpdate = null;
-			UpdateStars startUpdate = null;
+			UpdateStars starsUpdate = null;
 			ItemPrice itemPrice = null;
 			CashPicker cashPicker = null;
 			switch(events.ItemName)
 			{
 			case "rocket" : 
 				materialUpdate = this.rocket.GetComponent<MaterialUpdate>();
-				startUpdate = this.rocketStars.GetComponent<UpdateStars>();
+				starsUpdate = this.rocketStars.GetComponent<UpdateStars>();
 				itemPrice = this.rocketPrice.GetComponent<ItemPrice>();
 				Debug.Log("Zmieniam Rakiete");
 				break;
 			case "afterburner" : 
 				materialUpdate = this.afterburner.GetComponent<MaterialUpdate>();
-				startUpdate = this.AfterburnerStars.GetComponent<UpdateStars>();
+				starsUpdate = this.AfterburnerStars.GetComponent<UpdateStars>();
 				itemPrice = this.afterburnerPrice.GetComponent<ItemPrice>();
 				Debug.Log("Zmieniam Dopalacz");
 				break;
 			case "fuel" : 
 				materialUpdate = this.fuel.GetComponent<MaterialUpdate>();
-				startUpdate = this.FuelStars.GetComponent<UpdateStars>();
+				starsUpdate = this.FuelStars.GetComponent<UpdateStars>();
 				itemPrice = this.fuelPrice.GetComponent<ItemPrice>();
 				Debug.Log("Zmieniam FUEL");
 				break;
 			case "tracktorBeam" : 
 				materialUpdate = this.tracktorBeam.GetComponent<MaterialUpdate>();
-				startUpdate = this.TracktorBeamStars.GetComponent<UpdateStars>();
+				starsUpdate = this.TracktorBeamStars.GetComponent<UpdateStars>();
 				itemPrice = this.tracktorBeamPrice.GetComponent<ItemPrice>();
 				break;
 			case "manEngines" : 
 				materialUpdate = this.manEngines.GetComponent<MaterialUpdate>();
-				startUpdate = this.ManEnginesStars.GetComponent<UpdateStars>();
+				starsUpdate = this.ManEnginesStars.GetComponent<UpdateStars>();
 				itemPrice = this.manEnginesPrice.GetComponent<ItemPrice>();
 				break;
 			}
@@ -82,8 +82,8 @@ public class Updater : MonoBehaviour {
 			if(materialUpdate != null ){
 				materialUpdate.UpdateMaterial();
 			}
-			if(startUpdate != null ){
-				startUpdate.UpdateStar();
+			if(starsUpdate != null ){
+				starsUpdate.UpdateStar();
 			}
 			if(itemPrice != null ){
 				itemPrice.UpdatePrice();
