@@ -265,7 +265,7 @@ public class RocketController : MonoBehaviour {
         {
        	 	fuel -= 5;
 			
-			scale = float.Parse(System.Math.Round((fuel / maxFuel),2).ToString());
+			scale = (float)System.Math.Round(fuel / maxFuel, 2);
 
 			if((scale <= 0.315f && scale >= 0.285f) || (scale <= 0.115f && scale >= 0.085f) || scale == 0.08f || scale == 0)
 			{
@@ -314,7 +314,7 @@ public class RocketController : MonoBehaviour {
 				 	fuel = maxFuel;
 				 }
 				
-				scale = float.Parse(System.Math.Round((fuel / maxFuel),2).ToString());
+				scale = (float)System.Math.Round(fuel / maxFuel, 2);
 			}
 		}
 		else if(eventArgs.CurrentEvent == GameManager.GameEvents.RESUME)
